@@ -1,0 +1,70 @@
+using UnityEngine;
+using System.Collections;
+
+public class Food : MyClass {
+
+    public string[] Hanber = new string[19];
+
+    public void init_hanber(Han op)
+    {
+
+        if (Hanber[op.id] == null)
+        {
+            Hanber[op.id] = op.name;
+        }
+        else
+        {
+            string str = Hanber[op.id];
+            str += "/";
+            str += op.name;
+            Hanber[op.id] = str;
+        }
+    }
+
+    public string hah()
+    {
+        string hah=null;
+        for (int i = 0; i < 19; i++)
+        {
+            if (Hanber[i] != null)
+            {
+                hah += Hanber[i];
+            }
+        }
+        return hah;
+    }
+
+    public string[] langfei()
+    {
+        string[] aa;
+        ArrayList lis = new ArrayList();
+        for (int i = 0; i < 19; i++)
+        {
+            if (Hanber[i] != null)
+            {
+                lis.Add(Hanber[i]);
+            }
+        }
+        aa = (string[])lis.ToArray(typeof(string));
+        if (aa.Length > 1 || aa.Length == 0)
+        {
+            return null;
+        }
+        else
+        {
+            string bb = aa[0];
+            string[] cc = bb.Split('/');
+            return cc;
+        }
+
+
+    }
+
+    public void delefood()
+    {
+        for (int i = 0; i < 19; i++)
+        {
+            Hanber[i] = null;
+        }
+    }
+}

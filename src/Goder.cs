@@ -1,0 +1,344 @@
+using UnityEngine;
+
+
+public class Goder : GodClass,IGod
+
+
+{
+
+
+    private int dangqiang;
+
+    private God[] player = new God[5];
+    private bool[] playerBL = new bool[5];
+
+    private int Gametime;
+
+    //新增参数
+    bool robot;
+    int benju;
+
+
+    public void init(int q)
+    {
+        dangqiang = q;
+
+        for (int i = 0; i < 5; i++)
+        {
+            player[i] = new God();
+            player[i].p_zero();
+            playerBL[i] = false;
+            GoGame.CloseChart(i);
+        }
+
+        CookBook = GoGame.readfoods(q);
+
+        if (CookBook == null)
+        {
+            return;
+        }
+
+        ScNunmber = GoGame.readnu(q);
+
+        if (ScNunmber == null)
+        {
+            return;
+        }
+
+        
+        
+        Passclaim = int.Parse(ScNunmber[0]);
+
+        MaxNumber = int.Parse(ScNunmber[4]);    //角色的最大数量
+        PresNumber = 0;     //角色的初始数量
+
+
+        Gametime = int.Parse(ScNunmber[5]);    //关卡的滚动时间
+
+
+        RefTime = int.Parse(ScNunmber[6]);
+        Interval_time.happy = int.Parse(ScNunmber[1]);
+        Interval_time.impatient = int.Parse(ScNunmber[2]);
+        Interval_time.indignation = int.Parse(ScNunmber[3]);
+
+
+        timer = RefTime - 1;
+
+
+         robot = ArcClass.retrurobot();//有了机器人了？
+
+         benju = 0;
+
+
+        GoGame.moneytext();
+
+    }
+
+
+
+
+    public void GodUpdate()
+    {
+        timer += Time.deltaTime;
+
+        if ((timer > RefTime) && (PresNumber < MaxNumber))
+        {
+            //随机生成角色
+            InstanPlayer();
+        }
+        for (int i = 0; i < player.Length; i++)
+        {
+            if (!player[i].p_door_bool())
+            {
+                mood state = player[i].Feeling_T();
+
+                //角色情绪变换
+                if (state == mood.impatient)
+                {
+                    GoGame.MoodAlter(i, mood.impatient);
+                }
+
+                if (state == mood.indignation)
+                {
+                    GoGame.MoodAlter(i, mood.indignation);
+                }
+
+                //顾客满意离开
+                if (state == mood.over)
+                {
+
+                    Han a = player[i].Goder_S();
+                    AddMoney(i, a.id);
+                }
+
+                //顾客因失望离开
+                if (state == mood.cloes)
+                {
+                    PresNumber--;
+                }
+            }
+            else
+            {
+                GoGame.CloseChart(i);
+            }
+        }
+        if (MaxNumber == 0 && PresNumber == 0)
+        {
+
+            for (int i = 0; i < 5; i++)
+            {
+                GoGame.CloseChart(i);
+            }
+
+            if (GoGame.isexit())
+            {
+                isjiesuo();
+            }
+        }
+    }
+
+    void isjiesuo()
+    {
+        if (benju > Passclaim || benju == Passclaim)
+        {
+            dangqiang++;
+            ArcClass.JSpassgame(dangqiang);
+        }
+        else
+        {
+            string[] xx = new string[2];
+            xx[0] = (benju).ToString();
+            xx[1] = Passclaim.ToString();
+            GoGame.shibaijiesuan(xx);
+        }
+        GoGame.zantingover();
+    }
+
+
+
+   public int ben()
+   {
+       return benju;
+   }
+
+   public int plpass()
+   {
+       return Passclaim;
+   }
+
+    public int dangqian()
+    {
+        return dangqiang;
+    }
+
+    public void GameOver()
+    {
+        MaxNumber = 0;
+    }
+
+    public bool DeleteGod(int p)
+    {
+        if (player[p].Goder_S().name == GoGame.makefo())
+        {
+            player[p].Feeling_S(mood.feed);
+            GoGame.MoodAlter(p, mood.feed);
+            if (PresNumber == MaxNumber)
+            {
+                timer = 1f;
+
+            }
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+    }
+
+    public int YLmoney(int p)
+    {
+        int x =  player[p].Goder_S().id;
+        return x;
+    }
+
+    public void AddTime(int p)
+    {
+        player[p].Addtime(30);
+        GoGame.MoodAlter(p, mood.happy);
+    }
+
+    public string god_s(int i)
+    {
+        string gogo = player[i].Goder_S().name;
+        return gogo;
+    }
+
+    //随机生成角色
+    void InstanPlayer()
+    {
+        int i = Random.Range(0, player.Length);
+        if (player[i].p_door_mony())
+        {
+            int j = Random.Range(0, CookBook.Length);
+            
+                string fodname = CookBook[j];
+
+                if (fodname == "yl")
+                {
+                    j = Random.Range(0, ylstr.Length);
+                    fodname = ylstr[j];
+                }
+
+                string bb = player[i].p_init(fodname, Interval_time);
+                string cc = fodname + "@" + bb;
+                
+ 
+           
+
+            GoGame.readcharfood(i, cc);
+            timer = 0;
+
+            PresNumber++;
+            GoGame.MoodAlter(i, mood.happy);
+        }
+    }
+
+  
+
+    public void mon_gai(int p)
+    {
+        player[p].mon_gai(true);
+
+        PresNumber--;
+    }
+
+    void AddMoney(int p, int s)
+    {
+        if (robot)
+        {
+            ArcClass.Addmoney(s);
+            benju += s;
+            string st = benju.ToString() + "/" + Passclaim.ToString();
+            GoGame.moneytext(st);
+            GoGame.ShowMoeny(p);
+            GoGame.moneyslider();
+            player[p].mon_gai(true);
+            PresNumber--;
+        }
+        else
+        {
+            GoGame.showmoney(p,s);
+        }
+    }
+
+
+    public string moenytet()
+    {
+        string a = benju.ToString() + "/" + Passclaim.ToString();
+        return a;
+    }
+
+    public int pass()
+    {
+        return Passclaim ;
+    }
+
+    public bool benjucall(int cal)
+    {
+        if (benju >cal)
+        {
+            benju -= cal;
+            string st = benju.ToString() + "/" + Passclaim.ToString();
+            GoGame.moneytext(st);
+            GoGame.moneyslider();
+            ArcClass.Addmoney(-cal);
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+    }
+
+    //yl消除后
+    public void dierci(int p)
+    {
+
+        while (true)
+        {
+            int j = Random.Range(0, CookBook.Length);
+            string fodname = CookBook[j];
+
+            if (fodname != "yl")
+            {
+                string bb = player[p].p_init(fodname, Interval_time);
+                string cc = fodname + "@" + bb;
+                GoGame.readcharfood(p, cc, 18);
+
+            
+
+                GoGame.MoodAlter(p, mood.happy);
+                break;
+            }
+        }
+
+    }
+
+    public void addbenju(int s)
+    {
+        benju += s;
+    }
+
+    public int gametime()
+    {
+        return Gametime;
+    }
+
+    public void Exit()
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            player[i].p_zero();
+        }
+    }
+}
