@@ -107,8 +107,10 @@ public class God : MyClass
             }
 
         }
-        // Every call that causes no transition returns happy, whatever the current mood is.
-        myjiage = p_payment.happy;
+        // Every call that causes no transition returns happy, whatever the current mood is; the
+        // pay is the happy pay only while the mood is happy.
+        if (p_mood == mood.happy)
+            myjiage = p_payment.happy;
         return mood.happy;
     }
     // 送邪恶菜品过程中的表情变化
