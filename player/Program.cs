@@ -171,9 +171,11 @@ public static class Program
                     line += " grey";
                 }
             }
-            else if (c is RawImage && ((RawImage)c).material.mainTexture != null)
+            else if (c is RawImage)
             {
-                line += " <" + ((RawImage)c).material.mainTexture.name + ">";
+                Material m = ((RawImage)c).material;
+                line += m.mainTexture == null ? "" : " <" + m.mainTexture.name + ">";
+                line += m.mainTextureScale.x == 0 ? "" : string.Format(CultureInfo.InvariantCulture, " frame ({0:0.00}, {1:0.00})", m.mainTextureOffset.x, m.mainTextureOffset.y);
             }
             else if (c is Slider)
             {

@@ -23,7 +23,14 @@ namespace UnityEngine.UI
 
     public class Slider : MonoBehaviour
     {
-        public float value;
+        float current;
+
+        /// <summary>Held to 0..1, the slider's range.</summary>
+        public float value
+        {
+            get { return current; }
+            set { current = Math.Clamp(value, 0f, 1f); }
+        }
     }
 
     public class Button : MonoBehaviour

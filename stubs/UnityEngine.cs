@@ -545,7 +545,15 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        static System.Random random = new System.Random();
+        static int start;
+
+        /// <summary>Setting it starts the sequence again, the same for the same seed.</summary>
+        public static int seed
+        {
+            get { return start; }
+            set { start = value; random = new System.Random(value); }
+        }
 
         /// <summary>From min up to but not including max.</summary>
         public static int Range(int min, int max)
