@@ -18,11 +18,19 @@ public sealed class Play : IDisposable
     readonly TextWriter console = Console.Out;
     readonly string prefs = Path.GetTempFileName();
 
+    /// <summary>Starts the game on saved PlayerPrefs lines, with customers drawn from a fixed seed.</summary>
     public Play(string savedPrefs = "")
     {
         File.WriteAllText(prefs, savedPrefs);
         Console.SetOut(output);
         Program.Setup(prefs);
+        UnityEngine.Random.seed = 1;
+    }
+
+    /// <summary>Saved PlayerPrefs lines with the levels up to this one open.</summary>
+    public static string Open(int level)
+    {
+        return "AchHanber31=1\nAchpagame=" + level + "\n";
     }
 
     public string Out
@@ -56,6 +64,11 @@ public sealed class Play : IDisposable
     {
         Sprite sprite = Engine.Find(path, false).GetComponent<Image>().sprite;
         return sprite == null ? null : sprite.name;
+    }
+
+    public float Slider(string path)
+    {
+        return Engine.Find(path, false).GetComponent<Slider>().value;
     }
 
     public int Saved(string key)
@@ -93,6 +106,27 @@ public sealed class Play : IDisposable
     public string Order(int seat)
     {
         return Sprite(Level + "juese/Image" + seat + "/" + seat).Substring("UI/chengping/".Length);
+    }
+
+    public string Mood(int seat)
+    {
+        Texture face = Engine.Find(Level + "Chartect/" + seat, false).GetComponent<RawImage>().material.mainTexture;
+        return face.name.Substring(face.name.Length - 1);
+    }
+
+    /// <summary>Taps a dish's ingredients, presses Make and waits for it to cook.</summary>
+    public void Cook(string dish)
+    {
+        foreach (char food in dish)
+        {
+            Do("click " + Level + "hezi/" + (food == 'H' ? "zhu/" : food == 'P' ? "tiaoliao/" : "hezi/") + food);
+        }
+        Do("click " + Level + "xiafang/Make", "wait 1.6");
+    }
+
+    public void Deliver(int seat)
+    {
+        Do("drag Canvas/Image6 " + Level + "Chartect/" + seat);
     }
 
     public void Dispose()
