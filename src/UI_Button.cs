@@ -136,6 +136,10 @@ public class UI_Button : ButtonClass {
 	{
 		rototime ();
 		diuqi ();
+		retureShop ();
+		youxiao = 0;
+		fodbol = false;
+		freebl = false;
 		calljiage = 0;
 		ClearMakefood ();
 		//查看点餐小城间是否升级
