@@ -477,7 +477,7 @@ public class UI_Button : ButtonClass {
 		// 0 charges the base price and refills after 5 seconds. Option 1 charges 10 more and
 		// refills after 0.5 seconds. For example, two goods priced 8 and 12 give calljiage 20, so
 		// the fast order costs 30. GoGame.callmoney can still refuse the charge, and then the
-		// panel just closes with the price reset.
+		// panel closes through ExitCall with the price and the picks reset.
 		if (calljiage == 0 || GoGame.ben () < calljiage) {
 			Debug.Log (calljiage);
 			Debug.Log (GoGame.ben ());
@@ -497,8 +497,7 @@ public class UI_Button : ButtonClass {
 			momo.SetActive (true);
 		}
 		calljiage = 0;
-		CallFace.SetActive(false);
-		CallGround.SetActive(false);
+		ExitCall ();
 	}
 	/// <summary>
 	/// Ordered ingredients lose their click listeners and turn grey while delivery is pending.
