@@ -16,7 +16,7 @@ public class GoGame : MyClass
     private static float gamet;//游戏时间条
 
 
-    private bool DaoTiBl = false;//游戏倒计时
+    private static bool DaoTiBl = false;//游戏倒计时
 
 
     private float DaoTime;
@@ -508,6 +508,7 @@ public class GoGame : MyClass
         player.Exit();
         UI_player.Exit();
         go = Gameing.loding;
+        DaoTiBl = false;
         star.go(i);
         Make_UI.Exit();
 
