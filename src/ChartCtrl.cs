@@ -295,6 +295,8 @@ public class ChartCtrl : ButtonClass
             xing[i].SetActive(false);
             ClearCharfood(food[i]);
             godimage[i].SetActive(false);
+            money[i].gameObject.SetActive(false);
+            moneybl[i] = false;
         }
     }
 

@@ -123,6 +123,7 @@ public class GoGame : MyClass
     {
         Make_UI.GameTime(1);
         chuan(x);
+        UI_player.Exit();
         player.init(x);
         DaoTiBl = true;
         gamet = 1;
