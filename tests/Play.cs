@@ -27,6 +27,13 @@ public sealed class Play : IDisposable
         UnityEngine.Random.seed = 1;
     }
 
+    /// <summary>A new run of the player on the same PlayerPrefs.</summary>
+    public void Restart()
+    {
+        Program.Setup(prefs);
+        UnityEngine.Random.seed = 1;
+    }
+
     /// <summary>Saved PlayerPrefs lines with the levels up to this one open.</summary>
     public static string Open(int level)
     {
@@ -64,6 +71,12 @@ public sealed class Play : IDisposable
     {
         Sprite sprite = Engine.Find(path, false).GetComponent<Image>().sprite;
         return sprite == null ? null : sprite.name;
+    }
+
+    public bool Grey(string path)
+    {
+        Color32 color = Engine.Find(path, false).GetComponent<Image>().color;
+        return color.r != 255;
     }
 
     public float Slider(string path)
@@ -127,6 +140,15 @@ public sealed class Play : IDisposable
     public void Deliver(int seat)
     {
         Do("drag Canvas/Image6 " + Level + "Chartect/" + seat);
+    }
+
+    /// <summary>Serves the next customer the dish they ordered and collects the coin.</summary>
+    public void Serve()
+    {
+        int seat = Customer();
+        Cook(Order(seat));
+        Deliver(seat);
+        Do("wait 2.1", "click " + Level + "xiafang/Money/" + seat);
     }
 
     public void Dispose()
