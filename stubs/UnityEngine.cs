@@ -380,19 +380,17 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 position)
         {
-            return new Ray(position, new Vector3(0f, 0f, 1f));
+            return new Ray(position);
         }
     }
 
     public struct Ray
     {
         public Vector3 origin;
-        public Vector3 direction;
 
-        public Ray(Vector3 origin, Vector3 direction)
+        public Ray(Vector3 origin)
         {
             this.origin = origin;
-            this.direction = direction;
         }
     }
 
@@ -545,15 +543,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-        static int start;
-
-        /// <summary>Setting it starts the sequence again, the same for the same seed.</summary>
-        public static int seed
-        {
-            get { return start; }
-            set { start = value; random = new System.Random(value); }
-        }
+        static readonly System.Random random = new System.Random();
 
         /// <summary>From min up to but not including max.</summary>
         public static int Range(int min, int max)
@@ -628,19 +618,11 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Where a GUI control would be drawn; nothing is drawn.</summary>
     public struct Rect
     {
-        public float x;
-        public float y;
-        public float width;
-        public float height;
-
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
         }
     }
 

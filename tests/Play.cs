@@ -18,20 +18,18 @@ public sealed class Play : IDisposable
     readonly TextWriter console = Console.Out;
     readonly string prefs = Path.GetTempFileName();
 
-    /// <summary>Starts the game on saved PlayerPrefs lines, with customers drawn from a fixed seed.</summary>
+    /// <summary>Starts the game on saved PlayerPrefs lines.</summary>
     public Play(string savedPrefs = "")
     {
         File.WriteAllText(prefs, savedPrefs);
         Console.SetOut(output);
         Program.Setup(prefs);
-        UnityEngine.Random.seed = 1;
     }
 
     /// <summary>A new run of the player on the same PlayerPrefs.</summary>
     public void Restart()
     {
         Program.Setup(prefs);
-        UnityEngine.Random.seed = 1;
     }
 
     /// <summary>Saved PlayerPrefs lines with the levels up to this one open.</summary>
