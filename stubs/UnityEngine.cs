@@ -288,7 +288,6 @@ namespace UnityEngine
         public override string name
         {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>() where T : Component
@@ -327,7 +326,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
 
-        public Transform parent { get; internal set; }
+        internal Transform parent { get; set; }
 
         public int childCount
         {
