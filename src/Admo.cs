@@ -85,28 +85,19 @@ public class Admo : MyClass {
     /// </summary>
     public void showInter()
     {
-        // Shows the interstitial if it is loaded, otherwise gives up once timw drops below zero.
-        float timw = 3;
-
-        while(true)
+        // Shows the interstitial if it is loaded. One still loading is not waited for, since it
+        // cannot finish loading while this frame waits.
+        if (interstitial.IsLoaded())
         {
-            timw -= Time.deltaTime;
-            if (interstitial.IsLoaded())
-            {
 
-                interstitial.Show();
+            interstitial.Show();
 
-                // A shown interstitial is not shown again, so the next one is loaded for a later
-                // call.
-                RequestInterstitial();
-                return;
+            // A shown interstitial is not shown again, so the next one is loaded for a later
+            // call.
+            RequestInterstitial();
+            return;
 
 
-            }
-            if (timw < 0)
-            {
-                return;
-            }
         }
     }
 
@@ -115,26 +106,13 @@ public class Admo : MyClass {
     /// </summary>
     public void xianshicha()
     {
-        float timw = 3;
-
-        while (true)
+        if (interstitial.IsLoaded())
         {
-            timw -= Time.deltaTime;
-
-            if (interstitial.IsLoaded())
-            {
-                interstitial.Show();
+            interstitial.Show();
 
 
-                RequestInterstitial();
-                return;
-            }
-
-            if (timw < 0)
-            {
-                return;
-            }
-
+            RequestInterstitial();
+            return;
         }
     }
 
@@ -147,28 +125,19 @@ public class Admo : MyClass {
         if(kai)
         {
             Application.Quit();
+            return;
         }
 
-        float timw = 3;
-
-        while (true)
+        if (interstitial.IsLoaded())
         {
-            timw -= Time.deltaTime;
-            if (interstitial.IsLoaded())
-            {
-                interstitial.Show();
-                // No new ad is loaded here, since the next call quits.
-                kai = true;
-                return;
-            }
-
-            if (timw < 0)
-            {
-                // With no ad ready in time, the game quits directly.
-                Application.Quit();
-                return;
-            }
+            interstitial.Show();
+            // No new ad is loaded here, since the next call quits.
+            kai = true;
+            return;
         }
+
+        // With no ad ready, the game quits directly.
+        Application.Quit();
     }
 
 }

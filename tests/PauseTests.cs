@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+using UnityEngine;
 using Xunit;
 
 public class PauseTests
@@ -30,6 +32,22 @@ public class PauseTests
             play.Do("wait 4", "click " + Level + "Exit", "click Canvas/Pause/start");
             Assert.True(play.Shown("Canvas/zhujiemian/shart_bg"));
             Assert.False(play.Shown("Canvas/1jijiemian"));
+        }
+    }
+
+    [Fact]
+    public void APauseDoesNotWaitForAnAdThatIsNotReady()
+    {
+        using (Play play = new Play())
+        {
+            play.Do("click Canvas/zhujiemian/shart_bg/set");
+            play.Enter(1);
+            play.Do("wait 4");
+            // The exit ad used up the interstitial, and time stands still, as at a time scale of 0.
+            Engine.Frame(0f);
+            Task pause = Task.Run(() => play.Do("click " + Level + "Exit"));
+            Assert.True(pause.Wait(5000));
+            Assert.True(play.Shown("Canvas/Pause"));
         }
     }
 
