@@ -545,6 +545,7 @@ public class UI_Button : ButtonClass {
 				goodsbl [i] = true;
 			}
 		}
+		calljiage = 0;
 		CallFace.SetActive(false);
 		CallGround.SetActive(false);
 	}

@@ -136,7 +136,10 @@ public class ShopTests
 
             play.Serve();
             play.Serve();
-            play.Do("click " + Level + "xiafang/Phone", "click " + Phone + "H", "click " + Phone + "Free");
+            play.Do("click " + Level + "xiafang/Phone", "click " + Phone + "Free");
+            Assert.True(play.Shown(Phone + "Free"));
+            Assert.Equal("40/20", play.Text(Level + "bg/Image/Money/Text"));
+            play.Do("click " + Phone + "H", "click " + Phone + "Free");
             Assert.False(play.Shown(Phone + "Free"));
             Assert.Equal("30/20", play.Text(Level + "bg/Image/Money/Text"));
             Assert.True(play.Grey(Level + "hezi/zhu/H"));
