@@ -624,7 +624,8 @@ public class UI_Button : ButtonClass {
     void makd(GameObject bt){
         int i =(int) Myfoodshi(bt.name);
         //判断食材是否用完
-        if (FoodNumber[i]>0)
+        // An ingredient past the six preview slots is not taken.
+        if (FoodNumber[i]>0 && makefoodid < makefood.Length)
         {
             //食材加入汉堡
             MakeFood.AddHanber(Haner(i, bt.name));

@@ -94,6 +94,10 @@ public class LevelTests
             Assert.False(play.Shown("Canvas/Image6"));
             play.Do("click " + Level + "xiafang/diuqi");
             Assert.False(play.Shown(Level + "make/Image0"));
+            play.Do(Enumerable.Repeat("click " + Level + "hezi/hezi/J", 7).ToArray());
+            Assert.Equal("9", play.Text(Level + "hezi/hezi/J/Text"));
+            Assert.DoesNotContain("Exception", play.Out);
+            play.Do("click " + Level + "xiafang/diuqi");
 
             play.Do("click " + Level + "hezi/zhu/H", "click " + Level + "hezi/hezi/J", "click " + Level + "xiafang/Make");
             Assert.True(play.Shown("Canvas/ZZ"));
