@@ -26,6 +26,8 @@ public class OrderGoods : MyClass
     void lookfor_orderbutton()
     {
         CallFace = GameObject.Find("Canvas/2jijiemian/dianhua");
+        Free = findbt("Canvas/2jijiemian/dianhua/Free");
+        Charge = findbt("Canvas/2jijiemian/dianhua/buy");
         ordername = new Button[19];
         for (int i = 0; i < 19; i++)
         {

@@ -4,8 +4,10 @@ using UnityEngine.UI;
 public class SliderCtrl : MyClass
 {
     //游戏等级
+    [SerializeField]
     Text Lv;
     //金币
+    [SerializeField]
     Text mon;
 
     [SerializeField]
