@@ -192,7 +192,7 @@ public class ChartCtrl : ButtonClass
             Charte[i] = GameObject.Find(Godname);
             GodNeeds[i].gameObject.SetActive(false);
             Charte[i].SetActive(false);
-            ClearCharfood(food[i]);
+            ClearCharfood(ref food[i]);
         }
 
         for (int i = 0; i < 5; i++)
@@ -216,7 +216,7 @@ public class ChartCtrl : ButtonClass
         int i = int.Parse(bt.name);
         Openpei(i);
     }
-    void ClearCharfood(CharFood fd)
+    void ClearCharfood(ref CharFood fd)
     {
         fd.foodname=null;
         fd.idname = new charfoods[4];
@@ -293,7 +293,7 @@ public class ChartCtrl : ButtonClass
             GodNeeds[i].gameObject.SetActive(false);
             Charte[i].SetActive(false);
             xing[i].SetActive(false);
-            ClearCharfood(food[i]);
+            ClearCharfood(ref food[i]);
             godimage[i].SetActive(false);
             money[i].gameObject.SetActive(false);
             moneybl[i] = false;

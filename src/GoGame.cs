@@ -448,7 +448,7 @@ public class GoGame : MyClass
                 {
                     moeny.HanS(moeny.P);
                     list.RemoveAt(i);
-
+                    i--;
                 }
             }
         }
