@@ -36,7 +36,7 @@ public class PauseTests
     }
 
     [Fact]
-    public void APauseDoesNotWaitForAnAdThatIsNotReady()
+    public async Task APauseDoesNotWaitForAnAdThatIsNotReady()
     {
         using (Play play = new Play())
         {
@@ -46,7 +46,7 @@ public class PauseTests
             // The exit ad used up the interstitial, and time stands still, as at a time scale of 0.
             Engine.Frame(0f);
             Task pause = Task.Run(() => play.Do("click " + Level + "Exit"));
-            Assert.True(pause.Wait(5000));
+            Assert.Same(pause, await Task.WhenAny(pause, Task.Delay(5000)));
             Assert.True(play.Shown("Canvas/Pause"));
         }
     }
