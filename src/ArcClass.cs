@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ArcClass : MyClass {
 
-	const string moeny="AchMoney";
+	const string money="AchMoney";
     const string passgame="Achpagame";
     /// <summary>
     /// This key marks first-run setup as done. Init_A writes the defaults only while it is missing.
@@ -47,19 +47,19 @@ public class ArcClass : MyClass {
     /// <summary>
     /// GetInt gives 0 for a missing key, so an absent flag reads as not bought.
     /// </summary>
-    private static int RetuenAch(string name)
+    private static int ReturnAch(string name)
     {
         int a = PlayerPrefs.GetInt(name);
         return a;
     }
 
-    public static int RetuenTG()
+    public static int ReturnTG()
     {
         int a = 0;
         a=PlayerPrefs.GetInt(TG);
         return a;
     }
-    public static int RetruenPassgame()
+    public static int ReturnPassgame()
     {
         int a =PlayerPrefs.GetInt(passgame);
         return a;
@@ -77,14 +77,14 @@ public class ArcClass : MyClass {
     /// <summary>
     /// The first read creates the coin key with 0.
     /// </summary>
-    public static int ReturnMoeny()
+    public static int ReturnMoney()
     {
-        if (!PlayerPrefs.HasKey(moeny))
+        if (!PlayerPrefs.HasKey(money))
         {
-            PlayerPrefs.SetInt(moeny, 0);
+            PlayerPrefs.SetInt(money, 0);
             return 0;
         }
-        int  a = RetuenAch(moeny);
+        int  a = ReturnAch(money);
         return a;
     }
 
@@ -93,11 +93,11 @@ public class ArcClass : MyClass {
     /// </summary>
     public static int ReturnRobot()
     {
-        if (RetuenAch(robot)==1)
+        if (ReturnAch(robot)==1)
         {
             return 1;
         }
-        else if (RetuenAch(robot) == 0)
+        else if (ReturnAch(robot) == 0)
         {
             return 0;
         }
@@ -106,37 +106,37 @@ public class ArcClass : MyClass {
 
     public static int Returncabinetpri()
     {
-        if (RetuenAch(cabinetpri) == 1)
+        if (ReturnAch(cabinetpri) == 1)
         {
             return 1;
         }
-        else if (RetuenAch(cabinetpri) == 0)
+        else if (ReturnAch(cabinetpri) == 0)
         {
             return 0;
         }
         return -1;
     }
 
-    public static int RerurnCallshop()
+    public static int ReturnCallshop()
     {
-        if (RetuenAch(CallShop) == 1)
+        if (ReturnAch(CallShop) == 1)
         {
             return 1;
         }
-        else if (RetuenAch(CallShop) == 0)
+        else if (ReturnAch(CallShop) == 0)
         {
             return 0;
         }
         return -1;
     }
 
-    public static int RerurnJiasu()
+    public static int ReturnJiasu()
     {
-        if (RetuenAch(jiasu) == 1)
+        if (ReturnAch(jiasu) == 1)
         {
             return 1;
         }
-        else if(RetuenAch(jiasu) == 0)
+        else if(ReturnAch(jiasu) == 0)
         {
             return 0;
         }
@@ -148,11 +148,11 @@ public class ArcClass : MyClass {
     /// </summary>
     public static int buyJiasu()
     {
-        if(RetuenAch(jiasu)==1)
+        if(ReturnAch(jiasu)==1)
         {
             return 0;
         }
-        else if(RetuenAch(jiasu)==0)
+        else if(ReturnAch(jiasu)==0)
         {
             PlayerPrefs.SetInt(jiasu, 1);
             return 1;
@@ -165,11 +165,11 @@ public class ArcClass : MyClass {
     /// <returns></returns>
     public static int buyPlayrobot()
     {
-        if (RetuenAch(robot)==1)
+        if (ReturnAch(robot)==1)
         {
             return 0;
         }
-        else if (RetuenAch(robot) == 0)
+        else if (ReturnAch(robot) == 0)
         {
             PlayerPrefs.SetInt(robot, 1);
             return 1;
@@ -179,11 +179,11 @@ public class ArcClass : MyClass {
 
     public static int buycabinetpri()
     {
-        if (RetuenAch(cabinetpri) == 1)
+        if (ReturnAch(cabinetpri) == 1)
         {
             return 0;
         }
-        else if (RetuenAch(cabinetpri) == 0)
+        else if (ReturnAch(cabinetpri) == 0)
         {
             PlayerPrefs.SetInt(cabinetpri, 1);
             return 1;
@@ -193,11 +193,11 @@ public class ArcClass : MyClass {
 
     public static int buyCallshop()
     {
-        if (RetuenAch(CallShop) == 1)
+        if (ReturnAch(CallShop) == 1)
         {
             return 0;
         }
-        else if (RetuenAch(CallShop) == 0)
+        else if (ReturnAch(CallShop) == 0)
         {
             PlayerPrefs.SetInt(CallShop, 1);
             return 1;
@@ -210,7 +210,7 @@ public class ArcClass : MyClass {
     /// </summary>
     public static int buyTG()
     {
-        int a = RetuenTG();
+        int a = ReturnTG();
         a++;
         PlayerPrefs.SetInt(TG, a);
         return a;
@@ -237,7 +237,7 @@ public class ArcClass : MyClass {
         {
             return -1;
         }
-        PlayerPrefs.SetInt(moeny,0);
+        PlayerPrefs.SetInt(money,0);
         PlayerPrefs.SetInt(robot, 0);
         PlayerPrefs.SetInt(jiasu, 0);
         PlayerPrefs.SetInt(cabinetpri, 0);
@@ -256,16 +256,16 @@ public class ArcClass : MyClass {
     /// </summary>
     public static void Addmoney(int p)
     {
-        int a =ReturnMoeny();
+        int a =ReturnMoney();
         a += p;
-        PlayerPrefs.SetInt(moeny,a);
+        PlayerPrefs.SetInt(money,a);
     }
     public static void addmoney(int p)
     {
 
-        int a = ReturnMoeny();
+        int a = ReturnMoney();
         a += p;
-        PlayerPrefs.SetInt(moeny, a);
+        PlayerPrefs.SetInt(money, a);
     }
 
     /// <summary>
@@ -273,15 +273,15 @@ public class ArcClass : MyClass {
     /// </summary>
     public static int ddatg()
     {
-        int a = RetuenTG();
+        int a = ReturnTG();
         a-=1;
         PlayerPrefs.SetInt(TG,a);
         return a;
     }
 
-    public static bool retrurobot()
+    public static bool hasrobot()
     {
-        if(RetuenAch(robot)==1)
+        if(ReturnAch(robot)==1)
         {
             return true;
         }

@@ -315,7 +315,7 @@ public class ChartCtrl : ButtonClass
         money[p].gameObject.SetActive(true);
         money[p].onClick.RemoveAllListeners();
         GameObject aa = money[p].gameObject;
-        if (ArcClass.retrurobot())
+        if (ArcClass.hasrobot())
         {
             moneybutton_yl(aa, s);
             GoGame.add(p);

@@ -89,7 +89,7 @@ public class GoGame : MyClass
 
          account = TDGAAccount.SetAccount(TalkingDataGA.GetDeviceId());
         account.SetAccountType(AccountType.ANONYMOUS);
-        account.SetLevel(ArcClass.RetruenPassgame());
+        account.SetLevel(ArcClass.ReturnPassgame());
 
         DaoTiBl = false;
         DaoGround = GameObject.Find("Canvas/TextTimer");
@@ -211,7 +211,7 @@ public class GoGame : MyClass
     //加速
     public static float langtiem()
     {
-        if (ArcClass.RerurnJiasu() == 1)
+        if (ArcClass.ReturnJiasu() == 1)
         {
             return 0.1f;
         }
@@ -325,7 +325,7 @@ public class GoGame : MyClass
 
     public static void addtine(int x)
     {
-        if (ArcClass.RetuenTG() > 0)
+        if (ArcClass.ReturnTG() > 0)
         {
             player.AddTime(x);
             int i = ArcClass.ddatg();
@@ -479,7 +479,7 @@ public class GoGame : MyClass
 
     public static void isjiesuo(int i)
     {
-        int x = ArcClass.RetruenPassgame();
+        int x = ArcClass.ReturnPassgame();
         Debug.Log("下一关卡是"+i);
         Debug.Log("已打通到的关卡是" + x);
         if (i>x)

@@ -65,7 +65,7 @@ public class Goder : GodClass,IGod
         timer = RefTime - 1;
 
 
-         robot = ArcClass.retrurobot();//有了机器人了？
+         robot = ArcClass.hasrobot();//有了机器人了？
 
          benju = 0;
 

@@ -70,7 +70,7 @@ public class OrderGoods : MyClass
         }
         else if (i == 1)
         {
-            if (ArcClass.ReturnMoeny() > ChargeNumber || ArcClass.ReturnMoeny() == ChargeNumber)
+            if (ArcClass.ReturnMoney() > ChargeNumber || ArcClass.ReturnMoney() == ChargeNumber)
             {
                 ArcClass.Addmoney(-ChargeNumber);
                 GoGame.AddFoos(name);

@@ -40,7 +40,7 @@ public class SliderCtrl : MyClass
         st = 1f / slider_t;
         Lv.text = i.ToString() ;
         // The coin display shows the stored total when the level starts.
-        money(ArcClass.ReturnMoeny());
+        money(ArcClass.ReturnMoney());
     }
 
     /// <summary>

@@ -152,7 +152,7 @@ public class StartGame : ButtonClass
         shop.TG_number = GameObject.Find("Canvas/zhujiemian/Shop/TG/Text").GetComponent<Text>();
         // Shows the stored trial-card count once at setup; after that only buyTG updates this
         // text.
-        shop.TG_number.text = ArcClass.RetuenTG().ToString();
+        shop.TG_number.text = ArcClass.ReturnTG().ToString();
         shop.back.onClick.AddListener(delegate ()
         {
             exitshop(1);
@@ -231,7 +231,7 @@ public class StartGame : ButtonClass
     {
 
         // A trial card costs 10 coins; a balance of exactly 10 is enough.
-        if (ArcClass.ReturnMoeny() > 10 || ArcClass.ReturnMoeny() == 10)
+        if (ArcClass.ReturnMoney() > 10 || ArcClass.ReturnMoney() == 10)
         {
             int a = ArcClass.buyTG();
             shop.TG_number.text = a.ToString();
@@ -243,7 +243,7 @@ public class StartGame : ButtonClass
     void buy_order(int i, int p)
     {
         // The balance is read once, so later branches check it against this value.
-        int moneys = ArcClass.ReturnMoeny();
+        int moneys = ArcClass.ReturnMoney();
         if (i == 0)
         {
             if (moneys > p || moneys == p)
@@ -313,7 +313,7 @@ public class StartGame : ButtonClass
     // 刷新金币
     void RefreshMoney()
     {
-        int moneys = ArcClass.ReturnMoeny();
+        int moneys = ArcClass.ReturnMoney();
         shop.moneytxt.text = moneys.ToString();
         // When an item is already owned, its button shows the sold image and loses its handlers,
         // so it can't be bought twice. Nothing restores those handlers in this class.
@@ -322,7 +322,7 @@ public class StartGame : ButtonClass
             GiveImage(shop.shouyinji, "UI/newUI/daoju_shouyinji_sold");
             shop.shouyinji.onClick.RemoveAllListeners();
         }
-        if (ArcClass.RerurnJiasu() == 1)
+        if (ArcClass.ReturnJiasu() == 1)
         {
             GiveImage(shop.jiashu, "UI/newUI/daoju_canpan_sold");
             shop.jiashu.onClick.RemoveAllListeners();
@@ -332,7 +332,7 @@ public class StartGame : ButtonClass
             GiveImage(shop.chugui, "UI/newUI/daoju_cunhuo_sold");
             shop.chugui.onClick.RemoveAllListeners();
         }
-        if (ArcClass.RerurnCallshop() == 1)
+        if (ArcClass.ReturnCallshop() == 1)
         {
             GiveImage(shop.call, "UI/newUI/daoju_dianhua_sold");
             shop.call.onClick.RemoveAllListeners();
@@ -407,7 +407,7 @@ public class StartGame : ButtonClass
     // 关卡解锁
     public void guanqia_jiesuan()
     {
-        int a = ArcClass.RetruenPassgame();
+        int a = ArcClass.ReturnPassgame();
         for (int i = 0; i < 62; i++)
         {
             if (i < a)

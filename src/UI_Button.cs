@@ -143,7 +143,7 @@ public class UI_Button : ButtonClass {
 		calljiage = 0;
 		ClearMakefood ();
 		//查看点餐小城间是否升级
-		if (ArcClass.RerurnCallshop () == 1) {
+		if (ArcClass.ReturnCallshop () == 1) {
 			CallPhone = true;
 		} else {
 			CallPhone = false;
@@ -157,7 +157,7 @@ public class UI_Button : ButtonClass {
         giveyl(gq);
 		passtex.text = gq.ToString ();
 		//固定的元素
-		TG_number.text = ArcClass.RetuenTG().ToString ();
+		TG_number.text = ArcClass.ReturnTG().ToString ();
 		jie = false;
 		jietime = 2;
 		moneyslider.value = 1;
@@ -218,7 +218,7 @@ public class UI_Button : ButtonClass {
 		}
 	}
 	void rototime(){
-		if (ArcClass.RerurnJiasu () == 1) {
+		if (ArcClass.ReturnJiasu () == 1) {
 			Jiasutime =0.5f;
 		} else {
 			Jiasutime = 1.5f;
@@ -227,9 +227,9 @@ public class UI_Button : ButtonClass {
 	//检测小程序是否升级
 	void retureShop(){
 		freetime = 0;
-		if (ArcClass.RerurnCallshop () == 0) {
+		if (ArcClass.ReturnCallshop () == 0) {
 			CallPhone = false;
-		} else if (ArcClass.RerurnCallshop () == 1) {
+		} else if (ArcClass.ReturnCallshop () == 1) {
 			CallPhone = true;
 		}
 		// A value of -1 means the save could not be read. The method then returns and NumberZoer
