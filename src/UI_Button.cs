@@ -6,7 +6,7 @@ public class UI_Button : ButtonClass {
 	//进度条
 	Slider moneyslider;
 	//食材背包
-	Button[] FoodButoon;
+	Button[] FoodButton;
     int[] FoodNumber;
     Image[] makefood;
 	int makefoodid;
@@ -47,9 +47,9 @@ public class UI_Button : ButtonClass {
 	GameObject JSground;
 	Text JStxt;
 	Button OKexit;
-	Slider Gametiem;
-	GameObject paueface;
-	Button[] pauebutton;
+	Slider Gametime;
+	GameObject pauseface;
+	Button[] pausebutton;
 	Text[] ben_pass;
 	Text passtex;
 	Text TG_number;
@@ -67,55 +67,55 @@ public class UI_Button : ButtonClass {
 	bool jie;
 	float jietime;
 	//暂停界面
-	void lookforpaue(){
-		paueface=GameObject.Find("Canvas/Pause");
-		pauebutton=new Button[4];
-		pauebutton[0]=findbt("Canvas/Pause/start");
-		pauebutton[1]=findbt("Canvas/Pause/cz");
-		pauebutton[2]=findbt("Canvas/Pause/jx");
-		pauebutton[3]=findbt("Canvas/Pause/over");
+	void lookforpause(){
+		pauseface=GameObject.Find("Canvas/Pause");
+		pausebutton=new Button[4];
+		pausebutton[0]=findbt("Canvas/Pause/start");
+		pausebutton[1]=findbt("Canvas/Pause/cz");
+		pausebutton[2]=findbt("Canvas/Pause/jx");
+		pausebutton[3]=findbt("Canvas/Pause/over");
 		//文字
 		ben_pass=new Text[2];
 		ben_pass[0]=GameObject.Find("Canvas/Pause/ben").GetComponent<Text>();
 		ben_pass[1]=GameObject.Find("Canvas/Pause/pass").GetComponent<Text>();
 		//按键添加
-		pauebutton[0].onClick.AddListener(()=>{
-			pausbt(0);
+		pausebutton[0].onClick.AddListener(()=>{
+			pausebt(0);
 		});
-		pauebutton[1].onClick.AddListener(()=>{
-			pausbt(1);
+		pausebutton[1].onClick.AddListener(()=>{
+			pausebt(1);
 		});
-		pauebutton[2].onClick.AddListener(()=>{
-			pausbt(2);
+		pausebutton[2].onClick.AddListener(()=>{
+			pausebt(2);
 		});
-		pauebutton[3].onClick.AddListener(()=>{
-			pausbt(3);
+		pausebutton[3].onClick.AddListener(()=>{
+			pausebt(3);
 		});
-		paueface.SetActive (false);
+		pauseface.SetActive (false);
 	}
 	/// <summary>
 	/// 0 closes the menus through GoGame.Exit(0). 1 asks the main camera to restart with
 	/// "chongzhi". 2 and 3 both close the menu and resume.
 	/// </summary>
-	void pausbt(int x){
+	void pausebt(int x){
 		if (x == 0) {
-			paueface.SetActive (false);
+			pauseface.SetActive (false);
 			GoGame.Exit (0);
 			shibaoground.SetActive (false);
 		}
 		if (x == 1) {
 			GameObject main = GameObject.Find ("Main Camera");
-			paueface.SetActive (false);
+			pauseface.SetActive (false);
 			main.SendMessage ("chongzhi");
 			shibaoground.SetActive (false);
 		}
 
 		if (x == 2) {
-			paueface.SetActive (false);
+			pauseface.SetActive (false);
 			GoGame.jixu ();
 		}
 		if (x == 3) {
-			paueface.SetActive (false);
+			pauseface.SetActive (false);
 			GoGame.jixu ();
 		}
 	}
@@ -125,9 +125,9 @@ public class UI_Button : ButtonClass {
 	void Update () {	}
 	//初始化游戏界面
 	public void Init_U(){
-		retureShop ();
+		returnShop ();
 		Init_button();
-		lookforpaue ();
+		lookforpause ();
 		lookjiesuoctrl ();
 		lookforshibai ();
 	}
@@ -136,7 +136,7 @@ public class UI_Button : ButtonClass {
 	{
 		rototime ();
 		diuqi ();
-		retureShop ();
+		returnShop ();
 		youxiao = 0;
 		fodbol = false;
 		freebl = false;
@@ -225,7 +225,7 @@ public class UI_Button : ButtonClass {
 		}
 	}
 	//检测小程序是否升级
-	void retureShop(){
+	void returnShop(){
 		freetime = 0;
 		if (ArcClass.ReturnCallshop () == 0) {
 			CallPhone = false;
@@ -269,26 +269,26 @@ public class UI_Button : ButtonClass {
 			gameexit();
 		});
 		//食材按钮
-		FoodButoon = new Button[19];
-		FoodButoon [0] = findbt ("Canvas/1jijiemian/hezi/zhu/H");
-		FoodButoon [1] = findbt ("Canvas/1jijiemian/hezi/hezi/J");
-		FoodButoon [2] = findbt ("Canvas/1jijiemian/hezi/hezi/Z");
-		FoodButoon [3] = findbt ("Canvas/1jijiemian/hezi/hezi/S");
-		FoodButoon [4] = findbt ("Canvas/1jijiemian/hezi/hezi/N");
-		FoodButoon [5] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/P");
-		FoodButoon [6] = findbt ("Canvas/1jijiemian/hezi/hezi/D");
-		FoodButoon [7] = findbt ("Canvas/1jijiemian/hezi/hezi/X");
-		FoodButoon [8] = findbt ("Canvas/1jijiemian/hezi/hezi2/Q");
-		FoodButoon [9] = findbt ("Canvas/1jijiemian/hezi/zhu/F");
-		FoodButoon [10] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/_ZJ");
-		FoodButoon [11] = findbt ("Canvas/1jijiemian/hezi/zhu/L");
-		FoodButoon [12] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/M");
-		FoodButoon [13] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/_ST");
-		FoodButoon [14] = findbt ("Canvas/1jijiemian/hezi/hezi2/YP");
-		FoodButoon [15] = findbt ("Canvas/1jijiemian/hezi/tiaoliao2/_K");
-		FoodButoon [16] = findbt ("Canvas/1jijiemian/hezi/hezi2/G");
-		FoodButoon [17] = findbt ("Canvas/1jijiemian/hezi/tiaoliao2/_C");
-		FoodButoon [18] = findbt ("Canvas/1jijiemian/hezi/tiaoliao2/_YJ");
+		FoodButton = new Button[19];
+		FoodButton [0] = findbt ("Canvas/1jijiemian/hezi/zhu/H");
+		FoodButton [1] = findbt ("Canvas/1jijiemian/hezi/hezi/J");
+		FoodButton [2] = findbt ("Canvas/1jijiemian/hezi/hezi/Z");
+		FoodButton [3] = findbt ("Canvas/1jijiemian/hezi/hezi/S");
+		FoodButton [4] = findbt ("Canvas/1jijiemian/hezi/hezi/N");
+		FoodButton [5] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/P");
+		FoodButton [6] = findbt ("Canvas/1jijiemian/hezi/hezi/D");
+		FoodButton [7] = findbt ("Canvas/1jijiemian/hezi/hezi/X");
+		FoodButton [8] = findbt ("Canvas/1jijiemian/hezi/hezi2/Q");
+		FoodButton [9] = findbt ("Canvas/1jijiemian/hezi/zhu/F");
+		FoodButton [10] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/_ZJ");
+		FoodButton [11] = findbt ("Canvas/1jijiemian/hezi/zhu/L");
+		FoodButton [12] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/M");
+		FoodButton [13] = findbt ("Canvas/1jijiemian/hezi/tiaoliao/_ST");
+		FoodButton [14] = findbt ("Canvas/1jijiemian/hezi/hezi2/YP");
+		FoodButton [15] = findbt ("Canvas/1jijiemian/hezi/tiaoliao2/_K");
+		FoodButton [16] = findbt ("Canvas/1jijiemian/hezi/hezi2/G");
+		FoodButton [17] = findbt ("Canvas/1jijiemian/hezi/tiaoliao2/_C");
+		FoodButton [18] = findbt ("Canvas/1jijiemian/hezi/tiaoliao2/_YJ");
 		moneytxt = GameObject.Find ("Canvas/1jijiemian/bg/Image/Money/Text").GetComponent<Text> ();
 		//制作照片
 		makefood = new Image[6];
@@ -306,7 +306,7 @@ public class UI_Button : ButtonClass {
 		//点菜按钮的初始化
 		lookcallbt ();
 		lookforjs ();
-		Gametiem=GameObject.Find("Canvas/1jijiemian/bg/Image/Slider").GetComponent<Slider>();
+		Gametime=GameObject.Find("Canvas/1jijiemian/bg/Image/Slider").GetComponent<Slider>();
 		TG_number = GameObject.Find ("Canvas/1jijiemian/hezi/zhu/TG/Text").GetComponent<Text>();
 	}
     void lookforyl()
@@ -323,10 +323,10 @@ public class UI_Button : ButtonClass {
     //添加点击事件
     void addonClick()
     {
-        for(int i=0;i<FoodButoon.Length;i++)
+        for(int i=0;i<FoodButton.Length;i++)
         {
-            GameObject obj = FoodButoon[i].gameObject;
-            FoodButoon[i].onClick.AddListener(() =>
+            GameObject obj = FoodButton[i].gameObject;
+            FoodButton[i].onClick.AddListener(() =>
             {
                 makd(obj);
             });
@@ -340,7 +340,7 @@ public class UI_Button : ButtonClass {
 		goodsbl = new bool[19];
 		opngoods = findbt ("Canvas/1jijiemian/xiafang/Phone");
 		opngoods.onClick.AddListener (() => {
-			OpneCallGoods ();
+			OpenCallGoods ();
 		});
 		// Each button's path uses the foodshi enum name for index i, so CallBut follows the enum
 		// order. That lets Myfoodshi(name) index it directly.
@@ -416,7 +416,7 @@ public class UI_Button : ButtonClass {
 	void songhuo(){
 
 	}
-	void OpneCallGoods()
+	void OpenCallGoods()
 	{
 		if (!freebl) {
 			CallFace.SetActive (true);
@@ -507,8 +507,8 @@ public class UI_Button : ButtonClass {
 		string[] cd = (string[])goodslist.ToArray (typeof(string));
 		for (int i = 0; i < cd.Length; i++) {
 			int k=(int)Myfoodshi (cd [i]);
-			FoodButoon [k].onClick.RemoveAllListeners ();
-			Image imbt = FoodButoon[k].GetComponent<Image> ();
+			FoodButton [k].onClick.RemoveAllListeners ();
+			Image imbt = FoodButton[k].GetComponent<Image> ();
 			imbt.color = new Color32 (154, 154, 154, 255);
 		}
 	}
@@ -521,15 +521,15 @@ public class UI_Button : ButtonClass {
 			string[] cd = (string[])goodslist.ToArray (typeof(string));
 			for (int i = 0; i < cd.Length; i++) {
 				int k = (int)Myfoodshi (cd [i]);
-				Image imbt = FoodButoon [k].GetComponent<Image> ();
+				Image imbt = FoodButton [k].GetComponent<Image> ();
 				imbt.color = new Color32 (255, 255, 255, 255);
-				GameObject go = FoodButoon [k].gameObject;
-				FoodButoon [k].onClick.AddListener (() => {
+				GameObject go = FoodButton [k].gameObject;
+				FoodButton [k].onClick.AddListener (() => {
 					makd (go);
 				});
 				FoodNumber [k] = NumberZoer;
 				//重新现实数量
-				Text nums = FoodButoon [k].transform.FindChild ("Text").GetComponent<Text> ();
+				Text nums = FoodButton [k].transform.FindChild ("Text").GetComponent<Text> ();
 				nums.text = FoodNumber [k].ToString ();
 			}
 		} else {
@@ -657,16 +657,16 @@ public class UI_Button : ButtonClass {
 				k++;
 				MyClass.foodshi fd=Myfoodshi(fodid[q]);
 				int f = (int)fd;
-				FoodButoon[f].gameObject.SetActive(true);
+				FoodButton[f].gameObject.SetActive(true);
 				//现实食材图片
-				GiveImage(FoodButoon[f]);
+				GiveImage(FoodButton[f]);
 				//现实食材数量
-				Text nums=FoodButoon[f].transform.FindChild("Text").gameObject.GetComponent<Text>();
+				Text nums=FoodButton[f].transform.FindChild("Text").gameObject.GetComponent<Text>();
 				nums.text=FoodNumber[f].ToString();
 				//添加食材点击事件
-				FoodButoon[f].onClick.RemoveAllListeners();
-				GameObject bt = FoodButoon[f].gameObject;
-				FoodButoon[f].onClick.AddListener(()=>{
+				FoodButton[f].onClick.RemoveAllListeners();
+				GameObject bt = FoodButton[f].gameObject;
+				FoodButton[f].onClick.AddListener(()=>{
 					makd(bt);
 				});
 			}
@@ -676,11 +676,11 @@ public class UI_Button : ButtonClass {
         {
             for (int q = k; q < 19; q++)
             {
-				ClearImage (FoodButoon[q]);
-				Text nums=FoodButoon[q].transform.FindChild("Text").gameObject.GetComponent<Text>();
+				ClearImage (FoodButton[q]);
+				Text nums=FoodButton[q].transform.FindChild("Text").gameObject.GetComponent<Text>();
 				nums.text = null;
-                FoodButoon[q].onClick.RemoveAllListeners();
-                FoodButoon[q].gameObject.SetActive(false);
+                FoodButton[q].onClick.RemoveAllListeners();
+                FoodButton[q].gameObject.SetActive(false);
             }
 		} 
     }
@@ -878,17 +878,17 @@ public class UI_Button : ButtonClass {
 		int f = (int)fd;
 		FoodNumber [f] = NumberZoer;
 		//重新现实数量
-		Text nums = FoodButoon [f].transform.FindChild ("Text").gameObject.GetComponent<Text> ();
+		Text nums = FoodButton [f].transform.FindChild ("Text").gameObject.GetComponent<Text> ();
 		nums.text = FoodNumber [f].ToString ();
 	}
 	//游戏时间设定和结束设定
 	public void GameTime(float t){
-		Gametiem.value = t;
+		Gametime.value = t;
 	}
 	//游戏暂停界面
 	void gameexit(){
 		//显示暂停界面,查值显示
-		paueface.SetActive (true);
+		pauseface.SetActive (true);
 		ben_pass [0].text = GoGame.ben ().ToString ();
 		ben_pass [1].text = GoGame.pass ().ToString ();
 		GoGame.zanting ();
@@ -956,10 +956,10 @@ public class UI_Button : ButtonClass {
 		benpass [0] = shibaoground.transform.Find ("ben").GetComponent<Text> ();
 		benpass [1] = shibaoground.transform.Find ("mud").GetComponent<Text> ();
 		fhcz [0].onClick.AddListener (() => {
-			pausbt (0);
+			pausebt (0);
 		});
 		fhcz [1].onClick.AddListener (() => {
-			pausbt (1);
+			pausebt (1);
 		});
 		shibaoground.SetActive (false);
 	}
