@@ -11,7 +11,7 @@ public class Shop : MyClass
     // 购买收银机按钮
     public Button shouyinji;
     // 购买加速按钮
-    public Button jiashu;
+    public Button jiasu;
     // 购买储货柜按钮
     public Button chugui;
     // 购买自动电话点餐文件

@@ -18,7 +18,7 @@ public class StartGame : ButtonClass
     GameObject[] page;
     GameObject ima6;
 
-    Button[] guaqia; // 关卡
+    Button[] guanqia; // 关卡
 
     Button backstart; // 返回初始界面
     Button[] gotoshop; // 进入商店
@@ -69,8 +69,8 @@ public class StartGame : ButtonClass
         });
         shopface = GameObject.Find("Canvas/zhujiemian/Shop");
         // Level buttons must be found before guanqia_jiesuan runs, because that method indexes
-        // guaqia directly.
-        lookforguaiqia();
+        // guanqia directly.
+        lookforguanqia();
         guanqia_jiesuan();
         // Sets page 0 as the visible level-select page and resets the page counter to match.
         lookfor_back_shop();
@@ -145,7 +145,7 @@ public class StartGame : ButtonClass
         shop = new Shop();
         shop.back = findbt("Canvas/zhujiemian/Shop/BackStart");
         shop.shouyinji = findbt("Canvas/zhujiemian/Shop/shouyinji");
-        shop.jiashu = findbt("Canvas/zhujiemian/Shop/jiasu");
+        shop.jiasu = findbt("Canvas/zhujiemian/Shop/jiasu");
         shop.chugui = findbt("Canvas/zhujiemian/Shop/chugui");
         shop.call = findbt("Canvas/zhujiemian/Shop/dianhua");
         shop.TG = findbt("Canvas/zhujiemian/Shop/TG");
@@ -161,7 +161,7 @@ public class StartGame : ButtonClass
         {
             buy_shop(0);
         });
-        shop.jiashu.onClick.AddListener(delegate ()
+        shop.jiasu.onClick.AddListener(delegate ()
         {
             buy_shop(1);
         });
@@ -324,8 +324,8 @@ public class StartGame : ButtonClass
         }
         if (ArcClass.ReturnJiasu() == 1)
         {
-            GiveImage(shop.jiashu, "UI/newUI/daoju_canpan_sold");
-            shop.jiashu.onClick.RemoveAllListeners();
+            GiveImage(shop.jiasu, "UI/newUI/daoju_canpan_sold");
+            shop.jiasu.onClick.RemoveAllListeners();
         }
         if (ArcClass.Returncabinetpri() == 1)
         {
@@ -385,22 +385,22 @@ public class StartGame : ButtonClass
         page[2].SetActive(false);
     }
     // 查找关卡
-    private void lookforguaiqia()
+    private void lookforguanqia()
     {
-        guaqia = new Button[62];
+        guanqia = new Button[62];
         for (int i = 0; i < 24; i++)
         {
-            guaqia[i] = findbt("Canvas/zhujiemian/xuanguan/page0/" + i);
+            guanqia[i] = findbt("Canvas/zhujiemian/xuanguan/page0/" + i);
 
         }
         for (int j = 24; j < 48; j++)
         {
-            guaqia[j] = findbt("Canvas/zhujiemian/xuanguan/page1/" + j);
+            guanqia[j] = findbt("Canvas/zhujiemian/xuanguan/page1/" + j);
 
         }
         for (int q = 48; q < 62; q++)
         {
-            guaqia[q] = findbt("Canvas/zhujiemian/xuanguan/page2/" + q);
+            guanqia[q] = findbt("Canvas/zhujiemian/xuanguan/page2/" + q);
 
         }
     }
@@ -412,24 +412,24 @@ public class StartGame : ButtonClass
         {
             if (i < a)
             {
-                guaqia[i].onClick.RemoveAllListeners();
-                GameObject obj = guaqia[i].gameObject;
-                guaqia[i].onClick.AddListener(delegate ()
+                guanqia[i].onClick.RemoveAllListeners();
+                GameObject obj = guanqia[i].gameObject;
+                guanqia[i].onClick.AddListener(delegate ()
                 {
                     // The button object is captured per iteration so each closure starts its own
                     // level.
                     gotogame(obj);
                 });
-                GiveImage(guaqia[i], "UI/newUI/jiesuo_tubiao");
+                GiveImage(guanqia[i], "UI/newUI/jiesuo_tubiao");
                 Text a1 = obj.transform.FindChild("Text").GetComponent<Text>();
                 a1.gameObject.SetActive(true);
                 a1.text = (i+1).ToString();
             }
             else
             {
-                GameObject obj = guaqia[i].gameObject;
-                guaqia[i].onClick.RemoveAllListeners();
-                GiveImage(guaqia[i], "UI/newUI/weijiesuo");
+                GameObject obj = guanqia[i].gameObject;
+                guanqia[i].onClick.RemoveAllListeners();
+                GiveImage(guanqia[i], "UI/newUI/weijiesuo");
                 Text a1 = obj.transform.FindChild("Text").GetComponent<Text>();
                 a1.gameObject.SetActive(false);
             }
