@@ -36,7 +36,7 @@ public class ChartCtrl : ButtonClass
     public void Init_Char()
     {
         LookforChar();
-        LoofforPei();
+        LookforPei();
 
         lookformoney();
     }
@@ -109,7 +109,7 @@ public class ChartCtrl : ButtonClass
     
 
     //查找菜谱界面所需组件
-    void LoofforPei()
+    void LookforPei()
     {
         closepei = findbt("Canvas/2jijiemian/hanbao_list/Button");
         closepei.onClick.AddListener(delegate() { Clearpei(); });
@@ -147,7 +147,7 @@ public class ChartCtrl : ButtonClass
         if (food[i].foodname == "KF" || food[i].foodname == "XB"||food[i].foodname=="QL"||food[i].foodname=="KL")
         {
             Debug.Log("YL");
-            int x = GoGame.TLmoney(i);
+            int x = GoGame.YLmoney(i);
             showmoney_yl(i, x);
             GoGame.dierci(i);
             return;
@@ -270,7 +270,7 @@ public class ChartCtrl : ButtonClass
     }
 
     //替换人物表情
-    public void UpdeteTex(int id ,mood md_class)
+    public void UpdateTex(int id ,mood md_class)
     {
         int md = (int)md_class;
         RawImage text1 = Charte[id].GetComponent<RawImage>();
@@ -278,7 +278,7 @@ public class ChartCtrl : ButtonClass
         mat.mainTexture = AlterCtrl[id].mdalter[md];
     }
 
-    public void ColseChart(int x)
+    public void CloseChart(int x)
     {
         GodNeeds[x].gameObject.SetActive(false);
         Charte[x].SetActive(false);
@@ -356,12 +356,12 @@ public class ChartCtrl : ButtonClass
         GoGame.moneyslider();
     }
 
-    public void SHowLis(int p)
+    public void ShowLis(int p)
     {
         money[p].gameObject.SetActive(true);
     }
 
-    public void ShOWguan(int p)
+    public void Showguan(int p)
     {
         money[p].gameObject.SetActive(false);
     }

@@ -54,7 +54,7 @@ public class DraggableObjectScene : MonoBehaviour, IDragHandler, IPointerDownHan
                 {
                     // A trial card adds time for that customer; any other item is handled as a
                     // delivery.
-                    GoGame.addtine (t);
+                    GoGame.addtime (t);
                 }
                 else
                 {

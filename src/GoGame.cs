@@ -209,7 +209,7 @@ public class GoGame : MyClass
     }
 
     //加速
-    public static float langtiem()
+    public static float langtime()
     {
         if (ArcClass.ReturnJiasu() == 1)
         {
@@ -229,7 +229,7 @@ public class GoGame : MyClass
     // Update is called once per frame
     void Update()
     {
-        ListMoeny();
+        ListMoney();
         if (go == Gameing.loding)
         {
             daojishi();
@@ -323,7 +323,7 @@ public class GoGame : MyClass
         }
     }
 
-    public static void addtine(int x)
+    public static void addtime(int x)
     {
         if (ArcClass.ReturnTG() > 0)
         {
@@ -335,7 +335,7 @@ public class GoGame : MyClass
 
     public static void MoodAlter(int p, mood md)
     {
-        UI_player.UpdeteTex(p, md);
+        UI_player.UpdateTex(p, md);
     }
 
     public static string makefo()
@@ -385,7 +385,7 @@ public class GoGame : MyClass
 
     public static void CloseChart(int x)
     {
-        UI_player.ColseChart(x);
+        UI_player.CloseChart(x);
     }
 
 
@@ -408,45 +408,45 @@ public class GoGame : MyClass
 
     public static void moneytext()
     {
-        Make_UI.RefreshMoney(player.moenytet());
+        Make_UI.RefreshMoney(player.moneytext());
     }
 
-    public static void ShowMoeny(int p)
+    public static void ShowMoney(int p)
     {
         Show aa;
-        aa.HanS = GuanMoeny;
+        aa.HanS = GuanMoney;
         aa.P = p;
         aa.Tim = 0.5f;
         list.Add(aa);
-        UI_player.SHowLis(p);
+        UI_player.ShowLis(p);
     }
     public static void add(int ad)
     {
         Show aa;
-        aa.HanS = GuanMoeny;
+        aa.HanS = GuanMoney;
         aa.P = ad;
         aa.Tim = 0.5f;
         list.Add(aa);
-        UI_player.SHowLis(ad);
+        UI_player.ShowLis(ad);
     }
 
-    public static void GuanMoeny(int i)
+    public static void GuanMoney(int i)
     {
-        UI_player.ShOWguan(i);
+        UI_player.Showguan(i);
     }
 
-    void ListMoeny()
+    void ListMoney()
     {
         if (list.Count > 0)
         {
             for (int i = 0; i < list.Count; i++)
             {
-                Show moeny = list[i];
-                moeny.Tim -= Time.deltaTime;
-                list[i] = moeny;
-                if (moeny.Tim < 0)
+                Show show = list[i];
+                show.Tim -= Time.deltaTime;
+                list[i] = show;
+                if (show.Tim < 0)
                 {
-                    moeny.HanS(moeny.P);
+                    show.HanS(show.P);
                     list.RemoveAt(i);
                     i--;
                 }
@@ -518,7 +518,7 @@ public class GoGame : MyClass
         Debug.Log("切换界面");
     }
 
-    public static void AddFoos(string name)
+    public static void AddFoods(string name)
     {
         Make_UI.Addfoods(name);
     }
@@ -528,7 +528,7 @@ public class GoGame : MyClass
         foodtimes += Time.deltaTime;
         if (foodtimes > 5)
         {
-            AddFoos(foodtime_name);
+            AddFoods(foodtime_name);
             Yes_no = false;
     
         }
@@ -540,7 +540,7 @@ public class GoGame : MyClass
         player.dierci(p);
     }
 
-    public static int TLmoney(int p)
+    public static int YLmoney(int p)
     {
         return player.YLmoney(p);
     }

@@ -15,7 +15,7 @@ public class God : MyClass
 
     payment p_t_ment;// 烹饪的时间
 
-    bool Firest; // 是否第一次
+    bool First; // 是否第一次
 
     int myjiage;// 这个菜品的价格
 

@@ -5,7 +5,7 @@
 /// </summary>
 public class GodClass : MyClass {
 	
-	public string[] ScNunmber; // 用于存储 订单里所有的菜的信息
+	public string[] ScNumber; // 用于存储 订单里所有的菜的信息
 	public string[] CookBook; // 用于存储 刷菜菜单里所有的菜的信息
 
 	public int Passclaim; // 该关卡需要通过收益通过

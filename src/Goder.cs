@@ -38,28 +38,28 @@ public class Goder : GodClass,IGod
             return;
         }
 
-        ScNunmber = GoGame.readnu(q);
+        ScNumber = GoGame.readnu(q);
 
-        if (ScNunmber == null)
+        if (ScNumber == null)
         {
             return;
         }
 
         
         
-        Passclaim = int.Parse(ScNunmber[0]);
+        Passclaim = int.Parse(ScNumber[0]);
 
-        MaxNumber = int.Parse(ScNunmber[4]);    //角色的最大数量
+        MaxNumber = int.Parse(ScNumber[4]);    //角色的最大数量
         PresNumber = 0;     //角色的初始数量
 
 
-        Gametime = int.Parse(ScNunmber[5]);    //关卡的滚动时间
+        Gametime = int.Parse(ScNumber[5]);    //关卡的滚动时间
 
 
-        RefTime = int.Parse(ScNunmber[6]);
-        Interval_time.happy = int.Parse(ScNunmber[1]);
-        Interval_time.impatient = int.Parse(ScNunmber[2]);
-        Interval_time.indignation = int.Parse(ScNunmber[3]);
+        RefTime = int.Parse(ScNumber[6]);
+        Interval_time.happy = int.Parse(ScNumber[1]);
+        Interval_time.impatient = int.Parse(ScNumber[2]);
+        Interval_time.indignation = int.Parse(ScNumber[3]);
 
 
         timer = RefTime - 1;
@@ -260,7 +260,7 @@ public class Goder : GodClass,IGod
             benju += s;
             string st = benju.ToString() + "/" + Passclaim.ToString();
             GoGame.moneytext(st);
-            GoGame.ShowMoeny(p);
+            GoGame.ShowMoney(p);
             GoGame.moneyslider();
             player[p].mon_gai(true);
             PresNumber--;
@@ -272,7 +272,7 @@ public class Goder : GodClass,IGod
     }
 
 
-    public string moenytet()
+    public string moneytext()
     {
         string a = benju.ToString() + "/" + Passclaim.ToString();
         return a;

@@ -73,7 +73,7 @@ public class OrderGoods : MyClass
             if (ArcClass.ReturnMoney() > ChargeNumber || ArcClass.ReturnMoney() == ChargeNumber)
             {
                 ArcClass.Addmoney(-ChargeNumber);
-                GoGame.AddFoos(name);
+                GoGame.AddFoods(name);
 
             }
         }

@@ -20,7 +20,7 @@ public class UvMove : MonoBehaviour {
 		{
 			RawImage z =  gameObject.GetComponent<RawImage>();
 			pos1 = z.material;
-			tims = GoGame.langtiem();
+			tims = GoGame.langtime();
 		}
 		else if(gameObject.layer == 5)
 		{
@@ -44,7 +44,7 @@ public class UvMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		this.Uv_Updata();
+		this.Uv_Update();
 	}
 	
 	/*
@@ -75,7 +75,7 @@ public class UvMove : MonoBehaviour {
 	/*
 	 作用：每一帧调用
 	*/
-	public void Uv_Updata()
+	public void Uv_Update()
 	{
 		
 		UV_times+= Time.deltaTime;
