@@ -11,24 +11,22 @@ public class ReadXml : MyClass
     public XmlNodeList Init_xml(string file, string path)
     {
         TextAsset ta = (TextAsset)Resources.Load(file);
-        string str = ta.ToString();
         XmlDocument document = new XmlDocument();
         // With XmlResolver set to null, external entities and DTDs are not fetched.
         document.XmlResolver = null;
-        document.LoadXml(str);
-        XmlNodeList nodelist = document.SelectSingleNode(path).ChildNodes;
-        return nodelist;
+        document.LoadXml(ta.ToString());
+        return document.SelectSingleNode(path).ChildNodes;
     }
     /// <summary>
     /// When several elements match, the last one wins; the result is null when none match. Output
     /// is name@happy@impatient@indignation.
     /// </summary>
-    public string rend(XmlNodeList list, string filed)
+    public string read(XmlNodeList list, string tag)
     {
         string hello = null;
         foreach (XmlElement temp in list)
         {
-            if (temp.Name == filed && temp.GetAttribute("name") != "zoer")
+            if (temp.Name == tag && temp.GetAttribute("name") != "zoer")
             {
                 hello = temp.GetAttribute("name") + "@" + temp.GetAttribute("happy") + "@" + temp.GetAttribute("impatient") + "@" + temp.GetAttribute("indignation");
             }
@@ -39,12 +37,12 @@ public class ReadXml : MyClass
     /// <summary>
     /// Looks up by the name attribute rather than the tag, and adds the recipe as a fifth field.
     /// </summary>
-    public string rends(XmlNodeList list, string filed)
+    public string readfood(XmlNodeList list, string food)
     {
         string hello = null;
         foreach (XmlElement temp in list)
         {
-            if (temp.GetAttribute("name") == filed)
+            if (temp.GetAttribute("name") == food)
             {
                 hello = temp.GetAttribute("name") + "@" + temp.GetAttribute("happy") + "@" + temp.GetAttribute("impatient") + "@" + temp.GetAttribute("indignation") + "@" + temp.GetAttribute("recipe");
             }
@@ -56,12 +54,12 @@ public class ReadXml : MyClass
     /// Builds level rules as Passclaim@happy@impatient@indignation@MaxNumber@PresNumber@RefTime,
     /// the same order GodClass lists them.
     /// </summary>
-    public string rendplayer(XmlNodeList list, string filed)
+    public string readplayer(XmlNodeList list, string tag)
     {
         string hello = null;
         foreach (XmlElement temp in list)
         {
-            if (temp.Name == filed && temp.GetAttribute("name") != "zoer")
+            if (temp.Name == tag && temp.GetAttribute("name") != "zoer")
             {
                 hello = temp.GetAttribute("Passclaim") + "@" + temp.GetAttribute("happy") + "@" + temp.GetAttribute("impatient") + "@" + temp.GetAttribute("indignation") + "@" + temp.GetAttribute("MaxNumber")+"@"+ temp.GetAttribute("PresNumber") + "@"+ temp.GetAttribute("RefTime");
             }
@@ -78,11 +76,10 @@ public class ReadXml : MyClass
         string hello = null;
         for (int j = 0; j < i; j++)
         {
-            foodid body = (foodid)j;
-            string ss = body.ToString();
+            string tag = ((foodid)j).ToString();
             foreach (XmlElement temp in list)
             {
-                if (temp.Name == ss && temp.GetAttribute("happy") != "zoer")
+                if (temp.Name == tag && temp.GetAttribute("happy") != "zoer")
                 {
                     if (hello == null)
                     {

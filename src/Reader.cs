@@ -7,7 +7,7 @@ public class Reader : MyClass
 {
 
     private string[] qq;
-    ReadXml renderplayer;
+    ReadXml xml;
     public Reader()
     {
 
@@ -26,15 +26,14 @@ public class Reader : MyClass
     // 初始化
     public void Init_R()
     {
-        renderplayer = new ReadXml();
+        xml = new ReadXml();
     }
     // 读取食材表
     public string Pay_R(string name)
     {
         // The XML is parsed again on every call; nothing is cached.
-        XmlNodeList nodelist = renderplayer.Init_xml("sc_root/mach", "root/order0");
-        string hello = renderplayer.rends(nodelist, name);
-        return hello;
+        XmlNodeList nodelist = xml.Init_xml("sc_root/mach", "root/order0");
+        return xml.readfood(nodelist, name);
     }
     // 读取食材表并且根据食材表长度来返回
     public string[] Foodlibs(int i)
@@ -43,16 +42,11 @@ public class Reader : MyClass
         {
             i = 38;
         }
-        string[] qq;
         ArrayList list = new ArrayList();
-        XmlNodeList nodelist = renderplayer.Init_xml("sc_root/mach", "root/order3");
+        XmlNodeList nodelist = xml.Init_xml("sc_root/mach", "root/order3");
         for (int j = 0; j < i; j++)
         {
-            foodid body = (foodid)j;
-            string ss = body.ToString();
-            string hello = renderplayer.rend(nodelist, ss);
-            char kk = '@';
-            string[] fds = hello.Split(kk);
+            string[] fds = xml.read(nodelist, ((foodid)j).ToString()).Split('@');
             if (fds[2] != "zoer")
             {
                 list.Add(fds[2]);
@@ -63,18 +57,12 @@ public class Reader : MyClass
                 list.Add(fds[3]);
             }
         }
-        qq = (string[])list.ToArray(typeof(string));
-        list = null;
-
-        return qq;
+        return (string[])list.ToArray(typeof(string));
     }
     public string[] Passclaim(string i)
     {
-        XmlNodeList nodelist = renderplayer.Init_xml("sc_root/mach", "root/order2");
-        string hello = renderplayer.rendplayer(nodelist, i);
-        char kk = '@';
-        string[] fds = hello.Split(kk);
-        return fds;
+        XmlNodeList nodelist = xml.Init_xml("sc_root/mach", "root/order2");
+        return xml.readplayer(nodelist, i).Split('@');
     }
 
     public string[] cookbook(int i)
@@ -84,12 +72,9 @@ public class Reader : MyClass
             // Values above 38 become 39 here, one more than Foodlibs allows.
             i = 39;
         }
-        XmlNodeList nodelist = renderplayer.Init_xml("sc_root/mach", "root/order3");
-        string hello = renderplayer.loadcookbook(nodelist, i);
-        char kk = '/';
+        XmlNodeList nodelist = xml.Init_xml("sc_root/mach", "root/order3");
         // Throws when loadcookbook returns null, for example when i is 0.
-        string[] fds = hello.Split(kk);
-        return fds;
+        return xml.loadcookbook(nodelist, i).Split('/');
     }
 
     public string[] jiesuoshicai(int i)
@@ -100,12 +85,11 @@ public class Reader : MyClass
             // Returns null above 38, and also when no matching element exists.
             return null;
         }
-        XmlNodeList nodelist = renderplayer.Init_xml("sc_root/mach", "root/order3");
-        string hello = renderplayer.jiesuo(nodelist, i);
+        XmlNodeList nodelist = xml.Init_xml("sc_root/mach", "root/order3");
+        string hello = xml.jiesuo(nodelist, i);
         if (hello != null)
         {
-            char kk = '/';
-            fds = hello.Split(kk);
+            fds = hello.Split('/');
         }
         return fds;
     }
