@@ -49,20 +49,16 @@ public class ArcClass : MyClass {
     /// </summary>
     private static int ReturnAch(string name)
     {
-        int a = PlayerPrefs.GetInt(name);
-        return a;
+        return PlayerPrefs.GetInt(name);
     }
 
     public static int ReturnTG()
     {
-        int a = 0;
-        a=PlayerPrefs.GetInt(TG);
-        return a;
+        return PlayerPrefs.GetInt(TG);
     }
     public static int ReturnPassgame()
     {
-        int a =PlayerPrefs.GetInt(passgame);
-        return a;
+        return PlayerPrefs.GetInt(passgame);
     }
 
     /// <summary>
@@ -84,8 +80,7 @@ public class ArcClass : MyClass {
             PlayerPrefs.SetInt(money, 0);
             return 0;
         }
-        int  a = ReturnAch(money);
-        return a;
+        return ReturnAch(money);
     }
 
     /// <summary>

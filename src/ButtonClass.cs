@@ -31,17 +31,13 @@ public class ButtonClass : MyClass {
 	public void GiveImage(UnityEngine.UI.Button bt, string path) {
 		
 		// Resources.Load yields null when no Sprite exists at path, which clears the image.
-		Sprite image1 =  Resources.Load(path, typeof(Sprite)) as Sprite ;
-		Image image2 = bt.GetComponent<Image>();
-		image2.sprite = image1;
+		bt.GetComponent<Image>().sprite = Resources.Load(path, typeof(Sprite)) as Sprite;
 		
 	}
 	//给按钮附加路径下的图片   path相对于Resources文件夹的路径
 	public void GiveImage(GameObject bt, string path) {
 		
-		Sprite image1 =  Resources.Load(path, typeof(Sprite)) as Sprite ;
-		Image image2 = bt.GetComponent<Image>();
-		image2.sprite = image1;
+		bt.GetComponent<Image>().sprite = Resources.Load(path, typeof(Sprite)) as Sprite;
 		
 	}
 	
@@ -51,24 +47,20 @@ public class ButtonClass : MyClass {
 		// The sprite path comes from the GameObject's name under UI/peiliao, so renaming the
 		// object changes the loaded image.
 		string path = "UI/peiliao/" + bt.gameObject.name;
-		Sprite image1 =  Resources.Load(path, typeof(Sprite)) as Sprite ;
-		Image image2 = bt.GetComponent<Image>();
-		image2.sprite = image1;
+		bt.GetComponent<Image>().sprite = Resources.Load(path, typeof(Sprite)) as Sprite;
 		
 	}
 	public foodshi Myfoodshi(string name)
 	{
 		// Case-insensitive; a name matching no member throws ArgumentException.
-		foodshi testlevle2 = (foodshi)Enum.Parse(typeof(foodshi), name, true);
-		return testlevle2;
+		return (foodshi)Enum.Parse(typeof(foodshi), name, true);
 	}
 	
 	//给图片附加路径下的图片 name为相对于Resources文件夹的资源路径
 	public void GiveImage(UnityEngine.UI.Image bt,string name)
 	{
 		bt.sprite = null;
-		Sprite image1 =  Resources.Load(name, typeof(Sprite)) as Sprite;
-		bt.sprite = image1;
+		bt.sprite = Resources.Load(name, typeof(Sprite)) as Sprite;
 	}
 	
 	

@@ -266,8 +266,7 @@ public class GoGame : MyClass
 
     public static string ReadPayment(string name)
     {
-        string a = reader.Pay_R(name);
-        return a;
+        return reader.Pay_R(name);
     }
 
     public static void readcharfood(int id,string fodname)
@@ -288,18 +287,13 @@ public class GoGame : MyClass
 
     public static void chuan(int x)
     {
-        string[] aa = reader.Foodlibs(x);
-        cobook = aa;
+        cobook = reader.Foodlibs(x);
     }
 
     public static string[] readnu(int ider)
     {
         ider--;
-        foodid id_class = (foodid)ider;
-        
-        string id = id_class.ToString();
-
-        string[] readstr = reader.Passclaim(id);
+        string[] readstr = reader.Passclaim(((foodid)ider).ToString());
         if (readstr.Length != 7)
         {
             Debug.Log("在读取关卡配置时出错");
@@ -328,8 +322,7 @@ public class GoGame : MyClass
         if (ArcClass.ReturnTG() > 0)
         {
             player.AddTime(x);
-            int i = ArcClass.ddatg();
-            Make_UI.ReshTG(i);
+            Make_UI.ReshTG(ArcClass.ddatg());
         }
     }
 
@@ -352,9 +345,7 @@ public class GoGame : MyClass
     //字典
     public static string[] cookbook(int i)
     {
-       string[] b = reader.cookbook(i);
-
-        return b;
+        return reader.cookbook(i);
     }
 
     public static bool isexit()
@@ -379,8 +370,7 @@ public class GoGame : MyClass
 
     public static string playerfood(int i)
     {
-        string x = player.god_s(i);
-        return x;
+        return player.god_s(i);
     }
 
     public static void CloseChart(int x)

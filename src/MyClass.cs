@@ -191,13 +191,11 @@ public class MyClass : MonoBehaviour
 
     public Button findbt(string name)
     {
-        Button getbt = GameObject.Find(name).GetComponent<Button>();
-        return getbt;
+        return GameObject.Find(name).GetComponent<Button>();
     }
 
     public Image findim(string name)
     {
-        Image gerim = GameObject.Find(name).GetComponent<Image>();
-        return gerim;
+        return GameObject.Find(name).GetComponent<Image>();
     }
 }
