@@ -237,9 +237,7 @@ public class ChartCtrl : ButtonClass
     {
         lookforal(id);
         player.SetActive(true);
-        RawImage text1 = player.GetComponent<RawImage>();
-        Material mat = text1.material;
-        mat.mainTexture = AlterCtrl[id].mdalter[0];
+        player.GetComponent<RawImage>().material.mainTexture = AlterCtrl[id].mdalter[0];
     }
 
     void Charmove(GameObject xing, GameObject im)
@@ -260,8 +258,7 @@ public class ChartCtrl : ButtonClass
     //人物动画
     void lookforal(int id)
     {
-        int sb =  Random.Range(0,7);
-        string st = "Textrue/" + sb.ToString();
+        string st = "Textrue/" + Random.Range(0,7).ToString();
         AlterCtrl[id].mdalter = new Texture[4];
         for (int i = 0; i < 4;i++ )
         {
@@ -272,10 +269,7 @@ public class ChartCtrl : ButtonClass
     //替换人物表情
     public void UpdateTex(int id ,mood md_class)
     {
-        int md = (int)md_class;
-        RawImage text1 = Charte[id].GetComponent<RawImage>();
-        Material mat = text1.material;
-        mat.mainTexture = AlterCtrl[id].mdalter[md];
+        Charte[id].GetComponent<RawImage>().material.mainTexture = AlterCtrl[id].mdalter[(int)md_class];
     }
 
     public void CloseChart(int x)

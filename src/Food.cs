@@ -36,7 +36,6 @@ public class Food : MyClass {
 
     public string[] langfei()
     {
-        string[] aa;
         ArrayList lis = new ArrayList();
         for (int i = 0; i < 19; i++)
         {
@@ -45,16 +44,14 @@ public class Food : MyClass {
                 lis.Add(Hanber[i]);
             }
         }
-        aa = (string[])lis.ToArray(typeof(string));
+        string[] aa = (string[])lis.ToArray(typeof(string));
         if (aa.Length > 1 || aa.Length == 0)
         {
             return null;
         }
         else
         {
-            string bb = aa[0];
-            string[] cc = bb.Split('/');
-            return cc;
+            return aa[0].Split('/');
         }
 
 

@@ -52,8 +52,7 @@ public class God : MyClass
         moneybl = false; // 开始计时
         p_mood = mood.happy;
         p_food = fd;
-		string a = GoGame.ReadPayment(fd);
-		string[] fds = a.Split('@');
+		string[] fds = GoGame.ReadPayment(fd).Split('@');
 		p_payment.happy = int.Parse (fds[1]);
         p_payment.impatient = int.Parse (fds[2]);
         p_payment.indignation = int.Parse (fds[3]);

@@ -107,8 +107,7 @@ public class Goder : GodClass,IGod
                 if (state == mood.over)
                 {
 
-                    Han a = player[i].Goder_S();
-                    AddMoney(i, a.id);
+                    AddMoney(i, player[i].Goder_S().id);
                 }
 
                 //顾客因失望离开
@@ -197,8 +196,7 @@ public class Goder : GodClass,IGod
 
     public int YLmoney(int p)
     {
-        int x =  player[p].Goder_S().id;
-        return x;
+        return player[p].Goder_S().id;
     }
 
     public void AddTime(int p)
@@ -209,8 +207,7 @@ public class Goder : GodClass,IGod
 
     public string god_s(int i)
     {
-        string gogo = player[i].Goder_S().name;
-        return gogo;
+        return player[i].Goder_S().name;
     }
 
     //随机生成角色
@@ -229,13 +226,12 @@ public class Goder : GodClass,IGod
                     fodname = ylstr[j];
                 }
 
-                string bb = player[i].p_init(fodname, Interval_time);
-                string cc = fodname + "@" + bb;
+                string recipe = player[i].p_init(fodname, Interval_time);
                 
  
            
 
-            GoGame.readcharfood(i, cc);
+            GoGame.readcharfood(i, fodname + "@" + recipe);
             timer = 0;
 
             PresNumber++;
@@ -274,8 +270,7 @@ public class Goder : GodClass,IGod
 
     public string moneytext()
     {
-        string a = benju.ToString() + "/" + Passclaim.ToString();
-        return a;
+        return benju.ToString() + "/" + Passclaim.ToString();
     }
 
     public int pass()
@@ -311,9 +306,8 @@ public class Goder : GodClass,IGod
 
             if (fodname != "yl")
             {
-                string bb = player[p].p_init(fodname, Interval_time);
-                string cc = fodname + "@" + bb;
-                GoGame.readcharfood(p, cc, 18);
+                string recipe = player[p].p_init(fodname, Interval_time);
+                GoGame.readcharfood(p, fodname + "@" + recipe, 18);
 
             
 

@@ -41,8 +41,7 @@ public class MakeFood: MyClass {
     /// </summary>
     public static string handfood()
     {
-        string a = Makefoods.hah();
-        return a;
+        return Makefoods.hah();
     }
 
     /// <summary>

@@ -33,10 +33,7 @@ public class OrderGoods : MyClass
         {
             // Button paths come from foodshi enum names, so the scene object names must match
             // values 0–18.
-            foodshi food = (foodshi)(i);
-            string a = "Canvas/2jijiemian/dianhua/" + food;
-
-            ordername[i] = findbt(a);
+            ordername[i] = findbt("Canvas/2jijiemian/dianhua/" + (foodshi)i);
             GameObject obj = ordername[i].gameObject;
             ordername[i].onClick.AddListener(delegate ()
             {

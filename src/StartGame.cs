@@ -439,11 +439,10 @@ public class StartGame : ButtonClass
     //开始游戏
     void gotogame(GameObject gg)
     {
-        GameObject jk = GameObject.Find("Main Camera");
         // The level id sent to the camera is 1-based: button "0" starts level 1.
         int id = int.Parse(gg.name);
         id++;
-        jk.SendMessage("letgo", id);
+        GameObject.Find("Main Camera").SendMessage("letgo", id);
         this.go(2);
     }
     // 切换页面

@@ -14,31 +14,28 @@ public class UvMove : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Material pos1;
+		Material mat;
 		float tims;
 		if(gameObject.name=="ZZ")
 		{
-			RawImage z =  gameObject.GetComponent<RawImage>();
-			pos1 = z.material;
+			mat = gameObject.GetComponent<RawImage>().material;
 			tims = GoGame.langtime();
 		}
 		else if(gameObject.layer == 5)
 		{
 
 			// Layer 5 is Unity's built-in UI layer, so these objects draw through a RawImage.
-			pos1 = gameObject.GetComponent<RawImage>().material;
+			mat = gameObject.GetComponent<RawImage>().material;
 			tims  = 0.1f;
 		}
 		else
 		{
-			pos1 = this.gameObject.renderer.material;
+			mat = this.gameObject.renderer.material;
 			tims = 0.1f;
 		}
 		// A 4x4 sheet gives scale 0.25 each way; the first frame sits at offset (0, 0.75), the
 		// top-left cell.
-		Vector2 pos2 = new Vector2(4,4);
-
-		this.Uv_init(pos1,pos2,tims);
+		this.Uv_init(mat,new Vector2(4,4),tims);
 
 	}
 	
