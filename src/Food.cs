@@ -21,23 +21,23 @@ public class Food : MyClass {
         }
     }
 
-    public string hah()
+    public string foodname()
     {
-        string hah=null;
-        for (int i = 0; i < 19; i++)
+        string food=null;
+        for (int i = 0; i < Hanber.Length; i++)
         {
             if (Hanber[i] != null)
             {
-                hah += Hanber[i];
+                food += Hanber[i];
             }
         }
-        return hah;
+        return food;
     }
 
     public string[] langfei()
     {
         ArrayList lis = new ArrayList();
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < Hanber.Length; i++)
         {
             if (Hanber[i] != null)
             {
@@ -59,7 +59,7 @@ public class Food : MyClass {
 
     public void delefood()
     {
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < Hanber.Length; i++)
         {
             Hanber[i] = null;
         }

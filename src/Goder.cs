@@ -23,7 +23,7 @@ public class Goder : GodClass,IGod
     {
         dangqiang = q;
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < player.Length; i++)
         {
             player[i] = new God();
             player[i].p_zero();
@@ -124,7 +124,7 @@ public class Goder : GodClass,IGod
         if (MaxNumber == 0 && PresNumber == 0)
         {
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < player.Length; i++)
             {
                 GoGame.CloseChart(i);
             }
@@ -330,7 +330,7 @@ public class Goder : GodClass,IGod
 
     public void Exit()
     {
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < player.Length; i++)
         {
             player[i].p_zero();
         }

@@ -41,7 +41,7 @@ public class MakeFood: MyClass {
     /// </summary>
     public static string handfood()
     {
-        return Makefoods.hah();
+        return Makefoods.foodname();
     }
 
     /// <summary>

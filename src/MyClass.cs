@@ -151,10 +151,10 @@ public class MyClass : MonoBehaviour
     {
         public float Tim;
         public int P;
-        public haha HanS;
+        public ShowEnd HanS;
     }
 
-    public delegate void haha(int i);
+    public delegate void ShowEnd(int i);
 
 
     //算法模块

@@ -408,7 +408,7 @@ public class StartGame : ButtonClass
     public void guanqia_jiesuan()
     {
         int a = ArcClass.ReturnPassgame();
-        for (int i = 0; i < 62; i++)
+        for (int i = 0; i < guanqia.Length; i++)
         {
             if (i < a)
             {

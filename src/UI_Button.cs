@@ -292,7 +292,7 @@ public class UI_Button : ButtonClass {
 		moneytxt = GameObject.Find ("Canvas/1jijiemian/bg/Image/Money/Text").GetComponent<Text> ();
 		//制作照片
 		makefood = new Image[6];
-		for (int i = 0; i < 6; i++) {
+		for (int i = 0; i < makefood.Length; i++) {
 			string str = "Canvas/1jijiemian/make/Image"+i.ToString();
 			makefood [i] = findim (str);
 			Closemakefoods (i);
@@ -655,8 +655,7 @@ public class UI_Button : ButtonClass {
 				continue;
 			} else {
 				k++;
-				MyClass.foodshi fd=Myfoodshi(fodid[q]);
-				int f = (int)fd;
+				int f = (int)Myfoodshi(fodid[q]);
 				FoodButton[f].gameObject.SetActive(true);
 				//现实食材图片
 				GiveImage(FoodButton[f]);
@@ -761,8 +760,7 @@ public class UI_Button : ButtonClass {
 			Image imbt = CallBut [i].GetComponent<Image> ();
 			imbt.color = new Color32 (154, 154, 154, 255);
 			langfei [i] = true;
-			MyClass.foodshi fd = (MyClass.foodshi)i;
-			Debug.Log (fd);
+			Debug.Log ((foodshi)i);
 		}
 	}
     /*
@@ -874,8 +872,7 @@ public class UI_Button : ButtonClass {
 	 */
 	public void Addfoods(string name)
 	{
-		MyClass.foodshi fd = Myfoodshi (name);
-		int f = (int)fd;
+		int f = (int)Myfoodshi (name);
 		FoodNumber [f] = NumberZoer;
 		//重新现实数量
 		Text nums = FoodButton [f].transform.FindChild ("Text").gameObject.GetComponent<Text> ();
